@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIScore : MonoBehaviour
+{
+    public Slider score;
+
+    public void SetSlider(float complete)
+    {
+        score.normalizedValue = complete;
+    }
+}
