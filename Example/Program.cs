@@ -45,11 +45,10 @@ while ((line = Console.ReadLine()) != null)
                 {
                     Console.WriteLine("  " + component.GetType().Name);
                     foreach (MemberInfo member in component.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance)
-                        .Where(m => m.DeclaringType.IsSubclassOf(typeof(Component))))
+                        .Where(m => (m is FieldInfo || m is PropertyInfo) && m.DeclaringType.IsSubclassOf(typeof(Component))))
                     {
-                        object value = (member as FieldInfo)?.GetValue(component) ?? (member as PropertyInfo)?.GetValue(component);
-                        if (member is FieldInfo || member is PropertyInfo)
-                            Console.WriteLine($"    {member.Name}: {(value is IEnumerable items && value is not string ? string.Join(", ", items.Cast<object>()) : value)}");
+                        object value = member is FieldInfo field ? field.GetValue(component) : ((PropertyInfo)member).GetValue(component);
+                        Console.WriteLine($"    {member.Name}: {(value is IEnumerable items && value is not string ? string.Join(", ", items.Cast<object>()) : value)}");
                     }
                 }
                 break;
