@@ -1,9 +1,19 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 // The host's level scenes, made in code as their scene files would make them: each script on its object, with what the inspector sets.
 public static class Level
 {
+    // Starts the game as the engine would: the build's scenes "1" to "10", build index 0, then one frame.
+    public static void StartGame()
+    {
+        SceneManager.scenes = Enumerable.Range(1, 10).Select(i => i.ToString()).ToArray();
+        SceneManager.build = Build;
+        SceneManager.LoadScene(0);
+        Engine.Frame(0.05f);
+    }
+
     public static void Build(string name)
     {
         int level = int.Parse(name);

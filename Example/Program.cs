@@ -1,13 +1,9 @@
 using System.Collections;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 // The engine's part: the build's scenes, the player loop, and the taps, clicks and physics typed on the console.
-SceneManager.scenes = Enumerable.Range(1, 10).Select(i => i.ToString()).ToArray();
-SceneManager.build = Level.Build;
-SceneManager.LoadScene(0);
-Engine.Frame(0.05f);
+Level.StartGame();
 
 string line;
 while ((line = Console.ReadLine()) != null)

@@ -8,15 +8,12 @@ using Object = UnityEngine.Object;
 
 public class JobTests
 {
-    // Starts the game as the host does: build index 0, then one frame.
+    // Starts the game as the host does, with lastLevel saved.
     static void Boot(int lastLevel = 1)
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt("lastLevel", lastLevel);
-        SceneManager.scenes = Enumerable.Range(1, 10).Select(i => i.ToString()).ToArray();
-        SceneManager.build = Level.Build;
-        SceneManager.LoadScene(0);
-        Engine.Frame(0.05f);
+        Level.StartGame();
     }
 
     // A tap or a click as the host delivers it, then a frame.
