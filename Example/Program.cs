@@ -26,8 +26,7 @@ while ((line = Console.ReadLine()) != null)
                 break;
             case "hit":
                 Vector3 away = player.transform.position - named.transform.position;
-                float distance = Vector3.Distance(player.transform.position, named.transform.position);
-                player.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = named, normal = away * (1 / distance) });
+                player.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = named, normal = away * (1 / Vector3.Distance(away, Vector3.zero)) });
                 break;
             case "enter":
                 player.SendMessage("OnTriggerEnter2D", named.GetComponent<Collider2D>());
