@@ -276,10 +276,10 @@ public class JobTests
     public void NodeBehindPlayerIsPassedOver()
     {
         Boot();
-        Player.transform.position = new Vector3(22, 5);
-        Player.findNodesPoint.position = new Vector3(21, 5);
+        Player.transform.position = new Vector3(12, 5);
+        Player.findNodesPoint.position = new Vector3(11, 5);
         Engine.Frame(0.05f);
-        Assert.True(Find("Ready3").activeSelf);
-        Assert.False(Find("Ready2").activeSelf);
+        Assert.True(Find("Ready2").activeSelf);
+        Assert.False(Find("Ready1").activeSelf);
     }
 }

@@ -60,7 +60,7 @@ public class Player : MonoBehaviour
     {
         if (onTheRope == false)
         {
-            float closestDistance = Vector3.Distance(findNodesPoint.position, nodes[0].transform.position);
+            float closestDistance = Mathf.Infinity;
             foreach (Node node in nodes)
             {
                 float currentDistance = Vector3.Distance(findNodesPoint.position, node.transform.position);
