@@ -44,17 +44,13 @@ public class SetTheme : MonoBehaviour
         {
             if (set.name == currentSkin)
             {
-                Animator animatorSet;
-                animatorSet = Instantiate(set, player.transform).GetComponent<Animator>();
-                player.animator = animatorSet;
+                player.animator = Instantiate(set, player.transform).GetComponent<Animator>();
                 return;
             }
         }
 
         // DefaultSkin
-        Animator animator;
-        animator = Instantiate(sets[0], player.transform).GetComponent<Animator>();
-        player.animator = animator;
+        player.animator = Instantiate(sets[0], player.transform).GetComponent<Animator>();
 
     }
 }
