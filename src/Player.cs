@@ -201,7 +201,7 @@ public class Player : MonoBehaviour
         {
             return;
         }
-        GameObject arrow = Instantiate(arrowPrefab, transform.position, Quaternion.identity);
+        Instantiate(arrowPrefab, transform.position, Quaternion.identity);
 
     }
 }
